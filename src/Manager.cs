@@ -265,7 +265,8 @@ public class Manager : MonoBehaviour
                 {
                     Debug.Log("Update Score Success");
                     // After a successful post, leaderboard2 is reloaded through the Play Games
-                    // platform, and only a failed load is logged.
+                    // platform; a loaded board is handed to LoadUsersAndDisplay, a failed load is
+                    // logged.
                     ILeaderboard leeB = PlayGamesPlatform.Instance.CreateLeaderboard();
                     leeB.id = leaderboard2;
 
@@ -273,6 +274,7 @@ public class Manager : MonoBehaviour
                     {
                         if (ok)
                         {
+                            LoadUsersAndDisplay(leeB);
                         }
                         else
                             Debug.Log("Error retrieving leaderboardi");
@@ -1598,8 +1600,8 @@ public class Manager : MonoBehaviour
         }
     }
     /// <summary>
-    /// Gathers the user IDs from the loaded scores and requests their profiles. The summary message
-    /// is built but not shown.
+    /// Gathers the user IDs from the loaded scores, requests their profiles and logs the summary
+    /// message.
     /// </summary>
     internal void LoadUsersAndDisplay(ILeaderboard lb)
     {
@@ -1611,6 +1613,7 @@ public class Manager : MonoBehaviour
         Social.LoadUsers(userIds.ToArray(), (users) => {
             string msg = "Leaderboard loading: " + lb.title + " count = " +
                 lb.scores.Length;
+            Debug.Log(msg);
         });
        
     }
