@@ -86,7 +86,7 @@ public static class Program
         MonoBehaviour script = UnityEngine.Object.FindObjectOfType<Manager>();
         script = script ?? UnityEngine.Object.FindObjectOfType<HUDManager>();
         MethodInfo method = script?.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.Public);
-        if (method == null || method.GetParameters().Length > 0)
+        if (method == null)
         {
             Console.WriteLine("the open scene has no button " + name);
             return;
