@@ -53,13 +53,6 @@ public class Manager : MonoBehaviour
     {
         lenght = challen.Length;
 
-        // A maxlives value of 2 or more comes from Uselive having already spent the allowed
-        // revives, so the revive prompt is hidden.
-        if (PlayerPrefs.GetInt("maxlives") >= 2)
-        {
-            ressure.SetActive(false);
-        }
-
         GenerateNum();
         testing = Application.persistentDataPath + "/files\\" + fileName + ".uml";
         if (!File.Exists(Application.persistentDataPath + "/gameInfo.dat"))
@@ -82,6 +75,14 @@ public class Manager : MonoBehaviour
         {
             PlayerPrefs.SetInt("maxlives", 0);
         }
+
+        // A maxlives value of 2 or more comes from Uselive having already spent the allowed
+        // revives, so the revive prompt is hidden.
+        if (PlayerPrefs.GetInt("maxlives") >= 2)
+        {
+            ressure.SetActive(false);
+        }
+
         thedate = DateTime.Now.Day;
         month = DateTime.Now.Month;
 

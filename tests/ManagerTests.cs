@@ -10,7 +10,7 @@ public class ManagerTests : GameTest
     static int Count(string text, string pattern) => Regex.Matches(text, Regex.Escape(pattern)).Count;
 
     [Fact]
-    public void RunStartsFromTheSaveAndTwoRevivesHideThePrompt()
+    public void RunStartsFromTheSaveAndTwoRevivesHideThePromptUntilTheNextRun()
     {
         Seed("dies", 3);
         Seed("lives", 4);
@@ -28,6 +28,14 @@ public class ManagerTests : GameTest
             Frames(1);
         }
         Assert.False(Game.ressure.activeSelf);
+
+        // A fresh run after a death offers the revive again.
+        Game.dead = true;
+        Frames(1);
+        Game.Restart();
+        Engine.LoadPending();
+        Frames(1);
+        Assert.True(Game.ressure.activeSelf);
     }
 
     [Fact]
