@@ -268,14 +268,14 @@ public class Manager : MonoBehaviour
                     // After a successful post, leaderboard2 is reloaded through the Play Games
                     // platform; a loaded board is handed to LoadUsersAndDisplay, a failed load is
                     // logged.
-                    ILeaderboard leeB = PlayGamesPlatform.Instance.CreateLeaderboard();
-                    leeB.id = leaderboard2;
+                    ILeaderboard leaderboard = PlayGamesPlatform.Instance.CreateLeaderboard();
+                    leaderboard.id = leaderboard2;
 
-                    leeB.LoadScores(ok =>
+                    leaderboard.LoadScores(ok =>
                     {
                         if (ok)
                         {
-                            LoadUsersAndDisplay(leeB);
+                            LoadUsersAndDisplay(leaderboard);
                         }
                         else
                             Debug.Log("Error retrieving leaderboardi");
@@ -538,10 +538,10 @@ public class Manager : MonoBehaviour
             {
                
                     // The stored best is overwritten when the new score ties or beats it. A
-                    // missing "Score" key leaves dwd at 0, so the first death always records a
+                    // missing "Score" key leaves best at 0, so the first death always records a
                     // score.
-                    data.TryGetValue<int>("Score", out int dwd);
-                    if (score >= dwd)
+                    data.TryGetValue<int>("Score", out int best);
+                    if (score >= best)
                     {
                         data["Score"] = score;
                         data.Save();                      
