@@ -346,10 +346,9 @@ public class Manager : MonoBehaviour
             int t = UnityEngine.Random.Range(0, 2);
             if (t == 0)
             {
-                int p = challen.Length;
                 // unwantednumbar is changed inside the range bound itself. For example, with 22
                 // groups and a previous pick of 10, the upper bound becomes 22 - 8 = 14.
-                numbar = UnityEngine.Random.Range(0, p - (unwantednumbar -= 2));
+                numbar = UnityEngine.Random.Range(0, challen.Length - (unwantednumbar -= 2));
                 unwantednumbar = numbar;
 
                 if (challen[numbar].activeSelf)
@@ -361,8 +360,7 @@ public class Manager : MonoBehaviour
             else if (t == 1)
             {
 
-                int p = challen.Length;
-                numbar = UnityEngine.Random.Range(unwantednumbar += 1, p);
+                numbar = UnityEngine.Random.Range(unwantednumbar += 1, challen.Length);
                 unwantednumbar = numbar;
                 if (challen[numbar].activeSelf)
                 {
@@ -375,8 +373,7 @@ public class Manager : MonoBehaviour
         {
 
 
-            int p = challen.Length;
-            numbar = UnityEngine.Random.Range(1, p);
+            numbar = UnityEngine.Random.Range(1, challen.Length);
             unwantednumbar = numbar;
             if (challen[numbar].activeSelf)
             {
@@ -386,8 +383,7 @@ public class Manager : MonoBehaviour
         else if (unwantednumbar == 21)
         {
 
-            int p = challen.Length;
-            numbar = UnityEngine.Random.Range(0, p);
+            numbar = UnityEngine.Random.Range(0, challen.Length);
             unwantednumbar = numbar;
             if (challen[numbar].activeSelf)
             {
@@ -1612,9 +1608,8 @@ public class Manager : MonoBehaviour
             userIds.Add(score.userID);
         }
         Social.LoadUsers(userIds.ToArray(), (users) => {
-            string msg = "Leaderboard loading: " + lb.title + " count = " +
-                lb.scores.Length;
-            Debug.Log(msg);
+            Debug.Log("Leaderboard loading: " + lb.title + " count = " +
+                lb.scores.Length);
         });
        
     }
