@@ -48,7 +48,7 @@ namespace UnityEngine
 
         public static void LoadUsers(string[] userIDs, Action<IUserProfile[]> callback)
         {
-            callback(userIDs.Select(id => (IUserProfile)new UserProfile { id = id }).ToArray());
+            callback(userIDs.Select(id => new UserProfile { id = id }).ToArray());
         }
 
         internal static void Reset()
